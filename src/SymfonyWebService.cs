@@ -24,7 +24,7 @@ namespace GestorTaldeLio.Models
 
         public SymfonyWebService()
         {
-            client = new RestClient(server);
+            client = new RestClient(Environment.GetEnvironmentVariable("GESTOR_SERVER") ?? server);
             // Sets the callback for the whole process, so it affects every HTTPS connection the
             // app makes.
             ServicePointManager.ServerCertificateValidationCallback = AcceptAllCertifications;
