@@ -28,7 +28,7 @@ namespace GestorTaldeLio.Tests
         {
             string path = Path.Combine(folder, name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "PokerStars Hand #1");
+            File.WriteAllText(path, "Mano #1");
             File.SetLastWriteTime(path, date);
             return new HandsCollection(new FileInfo(path));
         }
