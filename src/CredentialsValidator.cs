@@ -18,7 +18,8 @@ namespace GestorTaldeLio.Models
         /// </summary>
         public bool CheckCredentials()
         {
-            response = webService.RequestUserCredentials(user);
+            // A reply whose body gives no data counts as a response with no user.
+            response = webService.RequestUserCredentials(user) ?? new CredentialsServiceResponse();
             return response.user != null && response.user.legacy_id >= 0;
         }
 

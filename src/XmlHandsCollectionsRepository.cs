@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace GestorTaldeLio.Models
@@ -65,6 +66,8 @@ namespace GestorTaldeLio.Models
             }
             catch (XmlException)
             {
+                // Drops what loaded before the error, such as the declaration.
+                xml.RemoveAll();
                 this.InitializeXml(xml);
                 xml.Save(_filepath);
             }
@@ -137,13 +140,13 @@ namespace GestorTaldeLio.Models
                 batch.AppendChild(path);
 
                 XmlElement creation = xml.CreateElement("Creation");
-                creation.InnerText = l.DateTime().ToString("yyyy-MM-dd HH:mm:ss");
+                creation.InnerText = l.DateTime().ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 batch.AppendChild(creation);
 
                 XmlElement upload = xml.CreateElement("Upload");
                 // The upload time is the local time when the entry is saved, not when the server
                 // received it.
-                upload.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                upload.InnerText = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 batch.AppendChild(upload);
 
                 batches.AppendChild(batch);

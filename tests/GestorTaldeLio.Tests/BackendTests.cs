@@ -35,6 +35,9 @@ namespace GestorTaldeLio.Tests
             Assert.Equal("Usuario o contraseña incorrectos", wrong.GetError());
 
             Assert.False(new CredentialsValidator(new User { Name = "antiguo", Password = "secreto" }, service).CheckCredentials());
+
+            // The rooms path answers a POST with 405 and no body, so no reply data comes back.
+            Assert.False(new CredentialsValidator(new User(), Service(stub + "/rooms?")).CheckCredentials());
         }
 
         [Fact]

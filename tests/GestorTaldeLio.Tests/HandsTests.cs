@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using GestorTaldeLio.Models;
@@ -69,12 +70,23 @@ namespace GestorTaldeLio.Tests
             string folder = NewFolder();
             DateTime day = new DateTime(2024, 5, 2);
             string record = EmptyRecord();
-            XmlHandsCollectionsRepository first = new XmlHandsCollectionsRepository(record);
-            first.AddUploadedHandsCollection(new List<IHandsCollection> { Hand(folder, "a.txt", day) });
-            first.Save();
-            XmlHandsCollectionsRepository second = new XmlHandsCollectionsRepository(record);
-            second.AddUploadedHandsCollection(new List<IHandsCollection> { Hand(folder, "b.txt", day) });
-            second.Save();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                // A Buddhist calendar year and a dot as time separator must not reach the record.
+                CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+                XmlHandsCollectionsRepository first = new XmlHandsCollectionsRepository(record);
+                first.AddUploadedHandsCollection(new List<IHandsCollection> { Hand(folder, "a.txt", day) });
+                first.Save();
+                CultureInfo.CurrentCulture = new CultureInfo("fi-FI");
+                XmlHandsCollectionsRepository second = new XmlHandsCollectionsRepository(record);
+                second.AddUploadedHandsCollection(new List<IHandsCollection> { Hand(folder, "b.txt", day) });
+                second.Save();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             List<IHandsCollection> history = new XmlHandsCollectionsRepository(record).GetHandsCollectionHistory();
             Assert.Equal(new[] { "a.txt", "b.txt" }, history.Select(hand => hand.FileName()));
@@ -93,6 +105,10 @@ namespace GestorTaldeLio.Tests
             File.WriteAllText(record, "esto no es xml");
             Assert.Empty(new XmlHandsCollectionsRepository(record).GetHandsCollectionHistory());
             Assert.Contains("<HandsCollections", File.ReadAllText(record));
+
+            // A record cut short after its declaration.
+            File.WriteAllText(record, "<?xml version=\"1.0\"?>\n<HandsCollections><HandsCollection>");
+            Assert.Empty(new XmlHandsCollectionsRepository(record).GetHandsCollectionHistory());
         }
 
         [Fact]
