@@ -20,33 +20,33 @@ namespace GestorTaldeLio.Models
         {
             return HandsCollectionDateTimeCreation;
         }
-	
+
         public string Path()
         {
             return path;
         }
-	
+
         public void Path(string value)
         {
             path = value;
         }
-	
+
         public string FileName()
         {
             return filename;
         }
-	
+
         public void FileName(string value)
         {
             filename = value;
         }
-	
-		/// <summary>
-		/// Always 0, because a history entry keeps no file size.
-		/// </summary>
-		public long Length()
-		{
-			return 0;
-		}
+
+        /// <summary>
+        /// Always 0, because a history entry keeps no file size.
+        /// </summary>
+        public long Length()
+        {
+            return 0;
+        }
     }
 }
