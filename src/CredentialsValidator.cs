@@ -34,8 +34,7 @@ namespace GestorTaldeLio.Models
         /// </summary>
         public CredentialsServiceUser GetCredentials()
         {
-            CredentialsServiceUser returnUser = response.user;
-            returnUser.token = response.token;
+            response.user.token = response.token;
             return response.user;
         }
     }

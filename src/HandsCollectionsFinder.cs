@@ -48,8 +48,7 @@ namespace GestorTaldeLio.Models
 
             foreach (FileInfo file in files)
             {
-                IHandsCollection h = new HandsCollection(file);
-                hc.Add(h);
+                hc.Add(new HandsCollection(file));
             }
 
             return hc;
