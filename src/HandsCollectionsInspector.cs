@@ -20,25 +20,25 @@ namespace GestorTaldeLio.Models
         /// </summary>
         public List<IHandsCollection> ExtractValidHands(List<IHandsCollection> handsCollections)
         {
-            List<IHandsCollection> validPath = new List<IHandsCollection>();
+            List<IHandsCollection> validHands = new List<IHandsCollection>();
 
-            foreach (IHandsCollection path in handsCollections)
+            foreach (IHandsCollection handsCollection in handsCollections)
             {
                 bool valid = true;
                 for (int index = 0; valid && index < validators.Length; index++)
                 {
                     IHandsCollectionValidator validator = validators[index];
-                    if (!validator.ValidateHandsCollection(path))
+                    if (!validator.ValidateHandsCollection(handsCollection))
                     {
                         valid = false;
                     }
                 }
 
                 if (valid)
-                    validPath.Add(path);
+                    validHands.Add(handsCollection);
             }
 
-            return validPath;
+            return validHands;
         }
     }
 }

@@ -27,13 +27,13 @@ namespace GestorTaldeLio.Models
             client = new RestClient(Environment.GetEnvironmentVariable("GESTOR_SERVER") ?? server);
             // Sets the callback for the whole process, so it affects every HTTPS connection the
             // app makes.
-            ServicePointManager.ServerCertificateValidationCallback = AcceptAllCertifications;
+            ServicePointManager.ServerCertificateValidationCallback = AcceptValidCertifications;
         }
 
         /// <summary>
         /// Accepts a certificate only when the platform reports no policy errors.
         /// </summary>
-        public static bool AcceptAllCertifications(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        public static bool AcceptValidCertifications(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
         }
